@@ -302,7 +302,7 @@ namespace Examples.Web.Services
     }
 }
 
-namespace System.Examples.Web.NorthwindModel
+namespace Examples.Web.NorthwindModel
 {
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.datacontract.org/2004/07/System.Examples.Web.NorthwindModel")]
     public sealed class Category : Entity
