@@ -14,7 +14,7 @@ namespace System.ServiceModel.DomainServices.Client
             this.Parameters = parameters;
         }
 
-        public DomainClient DomainClient { get; private set; }
+        internal DomainClient DomainClient { get; private set; }
 
         /// <summary>The name of the service operation.</summary>
         public string QueryName { get; private set; }
