@@ -16,15 +16,15 @@ namespace Example
     {
         public static int Main(string[] args)
         {
-            MethodInfo queryMethod = args.Length == 0 ? null : new[] { typeof(SalesContext), typeof(NorthwindDomainRIAContext) }
-                .Select(type => type.GetMethod(args[0], BindingFlags.Public | BindingFlags.Instance))
-                .FirstOrDefault(method => method != null && method.Name.EndsWith("Query", StringComparison.Ordinal));
+            MethodInfo[] queryMethods = typeof(SalesContext).GetMethods().Concat(typeof(NorthwindDomainRIAContext).GetMethods())
+                .Where(method => method.Name.EndsWith("Query", StringComparison.Ordinal))
+                .ToArray();
+            MethodInfo queryMethod = args.Length == 0 ? null : queryMethods.FirstOrDefault(method => method.Name == args[0]);
             object[] arguments = queryMethod == null ? null : ConvertArguments(queryMethod.GetParameters(), args.Skip(1).ToArray());
             if (arguments == null)
             {
                 Console.Error.WriteLine("Usage: Example <QueryMethod> [argument...]");
-                Console.Error.WriteLine("Query methods: " + string.Join(", ", typeof(SalesContext).GetMethods().Concat(typeof(NorthwindDomainRIAContext).GetMethods())
-                    .Where(method => method.Name.EndsWith("Query", StringComparison.Ordinal))
+                Console.Error.WriteLine("Query methods: " + string.Join(", ", queryMethods
                     .Select(method => method.Name + "(" + string.Join(", ", method.GetParameters().Select(p => p.Name)) + ")")));
                 return 2;
             }
