@@ -5,6 +5,7 @@ namespace DomainServiceHost
     using System;
     using System.Collections.Generic;
     using System.Globalization;
+    using System.IO;
     using System.Linq;
     using System.Net;
     using System.Text;
@@ -100,6 +101,10 @@ namespace DomainServiceHost
             {
                 response.StatusCode = (int)HttpStatusCode.BadRequest;
                 response.StatusDescription = error.Message;
+            }
+            catch (Exception error) when (error is IOException || error is HttpListenerException)
+            {
+                // The client went away mid-answer: its headers are sent, and no one is left to answer.
             }
             catch (Exception error)
             {

@@ -46,11 +46,14 @@ namespace System.ServiceModel.DomainServices.Client
         }
 
         /// <summary>
-        /// Checks a proposed value against the property's validation attributes, and refuses a
-        /// member marked [Editable(false)] unless it takes its initial value on a new entity.
+        /// Refuses any change to an entity in a set that does not allow edits, before the setter
+        /// changes anything; checks a proposed value against the property's validation
+        /// attributes, and refuses a member marked [Editable(false)] unless it takes its initial
+        /// value on a new entity.
         /// </summary>
         protected void ValidateProperty(string propertyName, object value)
         {
+            this.RaiseDataMemberChanging(propertyName);
             PropertyInfo property = this.GetType().GetProperty(propertyName, BindingFlags.Public | BindingFlags.Instance);
             EditableAttribute editable = property == null ? null : property.GetCustomAttribute<EditableAttribute>(true);
             if (editable != null && !editable.AllowEdit && !(editable.AllowInitialValue && this.EntitySet == null))

@@ -53,13 +53,21 @@ namespace System.ServiceModel.DomainServices.Client
             this.detach = detach;
         }
 
-        /// <summary>Adds the entity and attaches it, when it is not in the collection yet.</summary>
+        /// <summary>Adds the entity and attaches it, when it is not in the collection yet; a refused attach undoes the add.</summary>
         public void Add(TEntity entity)
         {
             if (!this.Contains(entity))
             {
                 this.added.Add(entity);
-                this.attach(entity);
+                try
+                {
+                    this.attach(entity);
+                }
+                catch
+                {
+                    this.added.Remove(entity);
+                    throw;
+                }
             }
         }
 

@@ -2,6 +2,7 @@ namespace Examples.Tests
 {
     using System;
     using System.Linq;
+    using System.Net.Sockets;
     using System.ServiceModel.DomainServices.Client;
     using System.Text;
     using Examples.Web.Models;
@@ -131,10 +132,18 @@ namespace Examples.Tests
         {
             NorthwindDomainRIAContext context = LoadAll();
             ExampleProduct chai = context.ExampleProducts.First();
+            ExampleProduct pavlova = context.ExampleProducts.Single(p => p.ProductID == 16);
+            Category beverages = chai.Category;
 
             Assert.Throws<InvalidOperationException>(() => chai.ProductName = "Chai tea");
             Assert.Throws<InvalidOperationException>(() => chai.ProductID = 99);
             Assert.Throws<InvalidOperationException>(() => chai.Category = null);
+            Assert.Throws<InvalidOperationException>(() => chai.Supplier = null);
+            Assert.Throws<InvalidOperationException>(() => beverages.Products.Add(pavlova));
+            Assert.Same(beverages, chai.Category);
+            Assert.NotNull(chai.Supplier);
+            Assert.Equal(3, pavlova.Category.CategoryID);
+            Assert.DoesNotContain(pavlova, beverages.Products);
             Assert.Throws<InvalidOperationException>(() => context.ExampleProducts.Add(new ExampleProduct { ProductID = 99 }));
             Assert.Throws<InvalidOperationException>(() => context.ExampleProducts.Remove(chai));
             Assert.Equal("Chai", chai.ProductName);
@@ -155,6 +164,25 @@ namespace Examples.Tests
                 Assert.Empty(operation.Entities);
                 Assert.Empty(context.Years);
             }
+        }
+
+        [Fact]
+        public void HostServesOnAfterClientsDropTheirRequests()
+        {
+            // Each client resets its connection as soon as its request is sent, so that the host
+            // finds some of them gone when it answers.
+            Uri service = new Uri(this.fixture.BaseUri);
+            byte[] request = Encoding.ASCII.GetBytes("GET /Examples-Web-Services-SalesService.svc/GetOrders HTTP/1.1\r\nHost: localhost\r\n\r\n");
+            for (int i = 0; i < 10; i++)
+            {
+                using (TcpClient client = new TcpClient(service.Host, service.Port))
+                {
+                    client.LingerState = new LingerOption(true, 0);
+                    client.GetStream().Write(request, 0, request.Length);
+                }
+            }
+            SalesContext context = new SalesContext();
+            Assert.Null(context.Load(context.GetOrdersQuery()).Error);
         }
 
         private static int[] CategoryIDs(NorthwindDomainRIAContext context, EntityQuery<Category> query)
