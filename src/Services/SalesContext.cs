@@ -459,7 +459,7 @@ namespace Examples.Web.NorthwindModel
             // A product with a null CategoryID matches no category, because a lifted comparison
             // with null is false.
             return
-                ((int?)entity.CategoryID == this.CategoryID);
+                (entity.CategoryID == this.CategoryID);
         }
         /// <summary>
         /// Initializes a new 'Category' instance.
@@ -832,7 +832,7 @@ namespace Examples.Web.NorthwindModel
         {
             // A null CategoryID on this product matches no category.
             return
-                (entity.CategoryID == (global::System.Nullable<int>)this.CategoryID);
+                (entity.CategoryID == this.CategoryID);
         }
         
         /// <summary>
@@ -844,7 +844,7 @@ namespace Examples.Web.NorthwindModel
         {
             // A null SupplierID on this product matches no supplier.
             return
-                (entity.SupplierID == (global::System.Nullable<int>)this.SupplierID);
+                (entity.SupplierID == this.SupplierID);
         }
         /// <summary>
         /// Initializes a new 'ExampleProduct' instance.
@@ -1180,7 +1180,7 @@ namespace Examples.Web.NorthwindModel
         {
             // Products with a null SupplierID belong to no supplier.
             return
-                ((int?)entity.SupplierID == this.SupplierID);
+                (entity.SupplierID == this.SupplierID);
         }
         /// <summary>
         /// Initializes a new 'Supplier' instance.
