@@ -8,7 +8,7 @@ namespace Examples.Tests
     using Telerik.Windows.Examples.DataForm;
     using Xunit;
 
-    /// <summary>Jobs 9, 10 and 11 on entities and contexts made by the caller, with no service.</summary>
+    /// <summary>Entities and web contexts made by the caller, with no service.</summary>
     public class EntityTests
     {
         [Fact]

@@ -10,7 +10,7 @@ namespace Examples.Tests
     using Examples.Web.Services;
     using Xunit;
 
-    /// <summary>Jobs 1 to 10 through the contexts' default constructors and Load, against the host stand-in.</summary>
+    /// <summary>Queries through the contexts' default constructors and Load, against the host stand-in.</summary>
     public class LoadTests : IClassFixture<HostFixture>
     {
         private readonly HostFixture fixture;
